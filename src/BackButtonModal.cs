@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Uses ConfirmationModal's behaviour unchanged, as a separate component type.
+/// </summary>
+public class BackButtonModal : ConfirmationModal {
+}

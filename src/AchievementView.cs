@@ -89,6 +89,7 @@ public class AchievementView : SubView {
             if (i >= count) {
                 viewAchievements[uiIndex].gameObject.SetActive(false);
             } else {
+                viewAchievements[uiIndex].gameObject.SetActive(true);
                 viewAchievements[uiIndex]
                     .Initialize(modelAchievements[i], achievementReferenceToFocus == modelAchievements[i].AchievementData.Reference);
             }

@@ -64,11 +64,10 @@ public abstract class SubView : MonoBehaviour {
     }
 
     public void HideContent() {
-        // contentHideState is never set to Hidden or NotHidden in this class, so only the null
-        // check ever stops these calls.
         if (hideableContent == null || contentHideState == ContentHideState.Hidden) {
             return;
         }
+        contentHideState = ContentHideState.Hidden;
         hideableContent.SetActive(false);
         OnContentHidden();
     }
@@ -77,6 +76,7 @@ public abstract class SubView : MonoBehaviour {
         if (hideableContent == null || contentHideState == ContentHideState.NotHidden) {
             return;
         }
+        contentHideState = ContentHideState.NotHidden;
         hideableContent.SetActive(true);
         OnContentUnhidden();
     }

@@ -177,12 +177,17 @@ public class TitleController : MonoBehaviour {
     }
 
     public void MailDeveloper() {
+        Application.OpenURL(HELP_EMAIL);
     }
 
     public void OpenReactionLab2Link() {
+        Application.OpenURL(PLATFORM == BuildHelper.Platform.Amazon ? AMAZON_RL2_LINK : GOOGLE_PLAY_RL2_LINK);
     }
 
     public void OpenRatingLink() {
+        if (PLATFORM == BuildHelper.Platform.Amazon ? AMAZON_RATING_ENABLED : GOOGLE_PLAY_RATING_ENABLED) {
+            Application.OpenURL(PLATFORM == BuildHelper.Platform.Amazon ? AMAZON_RATING_URL : GOOGLE_PLAY_RATING_URL);
+        }
     }
 
     #endregion Public Methods

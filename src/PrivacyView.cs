@@ -1,0 +1,5 @@
+/// <summary>
+/// Uses TitleModalView's behaviour unchanged, as a separate component type.
+/// </summary>
+public class PrivacyView : TitleModalView {
+}

@@ -12,11 +12,10 @@ using UnityEngine.UI;
 
 public static class Program {
 
-    public const string USAGE = "usage: start | settings | extras | credits | privacy | rate | ratelink | mail | rl2 | quit | back"
-        + " | click PATH | reset | menu | achievements [REF] | next | prev | levelup LEVEL REWARD | message TITLE|TEXT"
-        + " | ask TITLE|TEXT | close menu|achievements|levelup|message|ask | title";
+    public const string USAGE = "usage: start settings extras credits privacy rate ratelink mail rl2 quit reset back | click PATH"
+        + " | menu | achievements [REF] | next | prev | levelup LEVEL REWARD | message T|X | ask T|X | close VIEW | title";
 
-    private static readonly Dictionary<string, Action<TitleController>> TITLE_BUTTONS = new Dictionary<string, Action<TitleController>> {
+    private static readonly Dictionary<string, Action<TitleController>> TITLE_BUTTONS = new() {
         ["start"] = title => title.LoadIntoGame(),
         ["settings"] = title => title.OpenSettingsView(),
         ["extras"] = title => title.OpenExtrasModal(),
@@ -29,10 +28,8 @@ public static class Program {
         ["quit"] = title => title.Quit(),
     };
 
-    /// <summary>
-    /// The game scene's views by the name that `close` takes; empty in the Title scene.
-    /// </summary>
-    private static readonly Dictionary<string, SubView> views = new Dictionary<string, SubView>();
+    // The game scene's views by the name that `close` takes; empty in the Title scene.
+    private static readonly Dictionary<string, SubView> views = new();
 
     private static bool quit;
 
@@ -45,9 +42,7 @@ public static class Program {
         Run(Console.In);
     }
 
-    /// <summary>
-    /// Loads the Title scene, then runs one command a line until the end of input or quit.
-    /// </summary>
+    // Loads the Title scene, then runs one command a line until the end of input or quit.
     public static void Run(TextReader input) {
         quit = false;
         SceneManager.LoadScene(TitleController.TITLE_SCENE_NAME);
@@ -64,9 +59,7 @@ public static class Program {
         }
     }
 
-    /// <summary>
-    /// Does what the command's tap or key does; false for a command that is unknown here.
-    /// </summary>
+    // Does what the command's tap or key does; false for a command that is unknown here.
     public static bool Execute(string line) {
         var words = line.Trim().Split(' ', 2);
         var argument = words.ElementAtOrDefault(1) ?? "";
@@ -125,9 +118,7 @@ public static class Program {
         return true;
     }
 
-    /// <summary>
-    /// Under the scene's name, each active Text, Slider, Image, Camera and AudioSource with its path.
-    /// </summary>
+    // Under the scene's name, each active Text, Slider, Image, Camera and AudioSource with its path.
     public static string Screen() {
         var scene = SceneManager.GetActiveScene();
         return "--- " + scene.name + " ---\n" + string.Concat(scene.GetActiveObjects().SelectMany(entry => entry.gameObject
@@ -145,9 +136,7 @@ public static class Program {
         };
     }
 
-    /// <summary>
-    /// The first active Button at or under the active object that the path names.
-    /// </summary>
+    // The first active Button at or under the active object that the path names.
     private static Button FindButton(string path) {
         var target = GameObject.Find(path);
         return SceneManager.GetActiveScene().GetActiveObjects().Select(entry => entry.gameObject)
@@ -172,9 +161,7 @@ public static class Program {
         }
     }
 
-    /// <summary>
-    /// TitleController with what its scene data sets; what starts hidden is hidden.
-    /// </summary>
+    // TitleController with what its scene data sets; what starts hidden is hidden.
     private static void BuildTitle() {
         new GameObject("TitleController").AddComponent<TitleController>();
         var modal = GameObject.Find("confirmationModalPrefab");
@@ -192,9 +179,7 @@ public static class Program {
         }
     }
 
-    /// <summary>
-    /// The saved game scene: the player ship and the in-game views, hidden until opened.
-    /// </summary>
+    // The saved game scene: the player ship and the in-game views, hidden until opened.
     private static void BuildGame() {
         new GameObject("PlayerShip").AddComponent<PlayerShip>();
         views["menu"] = AddView<MenuView>("MenuView");
@@ -229,9 +214,7 @@ public static class Program {
         return child.AddComponent<T>();
     }
 
-    /// <summary>
-    /// Scene data that the stand-in leaves to the scene: a serialized list, found in the base classes too.
-    /// </summary>
+    // Scene data that the stand-in leaves to the scene: a serialized list, found in the base classes too.
     private static void SetField(object target, string name, object value) {
         var type = target.GetType();
         while (type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic) == null) {

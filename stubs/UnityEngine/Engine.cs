@@ -14,9 +14,7 @@ namespace UnityEngine {
 
         public static implicit operator bool(Object exists) => exists != null;
 
-        /// <summary>
-        /// The stand-in's prefabs are objects of the scene, so the original itself is placed under parent.
-        /// </summary>
+        // The stand-in's prefabs are objects of the scene, so the original itself is placed under parent.
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object {
             (original as Component).transform.parent = parent;
             return original;
@@ -36,9 +34,7 @@ namespace UnityEngine {
     public class MonoBehaviour : Behaviour {
         internal bool started;
 
-        /// <summary>
-        /// Runs the routine to its first yield; it goes on at the end of each frame until it ends.
-        /// </summary>
+        // Runs the routine to its first yield; it goes on at the end of each frame until it ends.
         public void StartCoroutine(IEnumerator routine) {
             if (routine.MoveNext()) {
                 SceneManager.GetActiveScene().coroutines.Add(routine);
@@ -49,10 +45,10 @@ namespace UnityEngine {
     public class WaitForEndOfFrame { }
 
     public class GameObject : Object {
-        private readonly List<Component> components = new List<Component>();
+        private const BindingFlags MEMBERS = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        private readonly List<Component> components = new();
         public Transform transform { get; }
         public bool activeSelf { get; private set; } = true;
-        public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public GameObject gameObject => this;
 
         public GameObject(string name) {
@@ -70,16 +66,14 @@ namespace UnityEngine {
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
-        /// <summary>
-        /// Scene data: each serialized reference that is still null gets a new child object named after
-        /// the field, holding that component. Then Awake runs.
-        /// </summary>
+        // Scene data: each serialized reference that is still null gets a new child object named after
+        // the field, holding that component. Then Awake runs.
         public Component AddComponent(Type type) {
             var component = (Component)Activator.CreateInstance(type);
             component.gameObject = this;
             components.Add(component);
             for (var t = type; t != null; t = t.BaseType) {
-                foreach (var field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
+                foreach (var field in t.GetFields(MEMBERS)) {
                     if (field.IsDefined(typeof(SerializeField)) && typeof(Object).IsAssignableFrom(field.FieldType) && field.GetValue(component) == null) {
                         var child = new GameObject(field.Name);
                         child.transform.parent = transform;
@@ -91,9 +85,7 @@ namespace UnityEngine {
             return component;
         }
 
-        /// <summary>
-        /// The first active object whose path ("a/b" for a child) ends with the given one.
-        /// </summary>
+        // The first active object whose path ("a/b" for a child) ends with the given one.
         public static GameObject Find(string path) {
             return SceneManager.GetActiveScene().GetActiveObjects()
                 .FirstOrDefault(o => o.path == path || o.path.EndsWith("/" + path)).gameObject;
@@ -101,7 +93,7 @@ namespace UnityEngine {
 
         internal static void Call(Component component, string method) {
             for (var t = component.GetType(); t != null; t = t.BaseType) {
-                var info = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, Type.EmptyTypes);
+                var info = t.GetMethod(method, MEMBERS, Type.EmptyTypes);
                 if (info != null) {
                     info.Invoke(component, BindingFlags.DoNotWrapExceptions, null, null, null);
                     return;
@@ -112,7 +104,7 @@ namespace UnityEngine {
 
     public class Transform : Component {
         private Transform parentTransform;
-        internal readonly List<Transform> children = new List<Transform>();
+        internal readonly List<Transform> children = new();
         public Vector3 position;
         public Vector3 localScale = Vector3.one;
 
@@ -140,15 +132,11 @@ namespace UnityEngine {
 
         public static void Quit() => quitting?.Invoke();
 
-        /// <summary>
-        /// The device's browser: prints what it would open.
-        /// </summary>
+        // The device's browser: prints what it would open.
         public static void OpenURL(string url) => Console.WriteLine("open " + url);
 
-        /// <summary>
-        /// Stand-in call: one frame. Start once for each active behaviour, Update, then the coroutines
-        /// waiting for the end of the frame. A scene loaded meanwhile ends the old scene's frame.
-        /// </summary>
+        // Stand-in call: one frame. Start once for each active behaviour, Update, then the coroutines
+        // waiting for the end of the frame. A scene loaded meanwhile ends the old scene's frame.
         public static void RunFrame() {
             var scene = SceneManager.GetActiveScene();
             var behaviours = scene.GetActiveObjects().SelectMany(o => o.gameObject.GetComponents<MonoBehaviour>())
@@ -170,36 +158,26 @@ namespace UnityEngine {
     }
 
     public static class Input {
-        private static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
+        private static readonly HashSet<KeyCode> held = new();
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
 
-        /// <summary>
-        /// Stand-in call: holds or releases a key.
-        /// </summary>
-        public static void SetKey(KeyCode key, bool down) {
-            if (down) {
-                held.Add(key);
-            } else {
-                held.Remove(key);
-            }
-        }
+        // Stand-in call: holds or releases a key.
+        public static void SetKey(KeyCode key, bool down) => _ = down ? held.Add(key) : held.Remove(key);
     }
 }
 
 namespace UnityEngine.SceneManagement {
     public class Scene {
         public string name { get; }
-        internal readonly List<GameObject> roots = new List<GameObject>();
-        internal readonly List<IEnumerator> coroutines = new List<IEnumerator>();
+        internal readonly List<GameObject> roots = new();
+        internal readonly List<IEnumerator> coroutines = new();
 
         internal Scene(string name) {
             this.name = name;
         }
 
-        /// <summary>
-        /// Stand-in call: the active objects, depth first, each with its path ("a/b" for a child).
-        /// </summary>
+        // Stand-in call: the active objects, depth first, each with its path ("a/b" for a child).
         public IEnumerable<(GameObject gameObject, string path)> GetActiveObjects() {
             return roots.ToList().SelectMany(root => Walk(root, null));
         }
@@ -220,9 +198,7 @@ namespace UnityEngine.SceneManagement {
 
         public static Scene GetActiveScene() => activeScene;
 
-        /// <summary>
-        /// Drops the old scene's objects, sets the new scene active and raises sceneLoaded.
-        /// </summary>
+        // Drops the old scene's objects, sets the new scene active and raises sceneLoaded.
         public static void LoadScene(string sceneName) {
             activeScene = new Scene(sceneName);
             sceneLoaded?.Invoke(activeScene);

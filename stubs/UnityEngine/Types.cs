@@ -48,17 +48,13 @@ namespace UnityEngine {
     }
 
     public static class Resources {
-        /// <summary>
-        /// The art is not here: a blank asset named by its path.
-        /// </summary>
+        // The art is not here: a blank asset named by its path.
         public static T Load<T>(string path) where T : Object, new() => new T { name = path };
     }
 
-    /// <summary>
-    /// Kept in memory for the life of the process.
-    /// </summary>
+    // Kept in memory for the life of the process.
     public static class PlayerPrefs {
-        private static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        private static readonly Dictionary<string, object> values = new();
 
         private static T Get<T>(string key, T defaultValue) => values.TryGetValue(key, out var value) ? (T)value : defaultValue;
 
@@ -72,9 +68,7 @@ namespace UnityEngine {
 }
 
 namespace UnityEngine.Analytics {
-    /// <summary>
-    /// The analytics service: prints each event.
-    /// </summary>
+    // The analytics service: prints each event.
     public static class Analytics {
         public static void CustomEvent(string customEventName, IDictionary<string, object> eventData) {
             Console.WriteLine("analytics " + customEventName + " " + string.Join(", ", eventData.Select(pair => pair.Key + "=" + pair.Value)));

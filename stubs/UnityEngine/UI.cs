@@ -9,7 +9,7 @@ namespace UnityEngine.Events {
     public delegate void UnityAction<T0>(T0 arg0);
 
     public class UnityEvent {
-        private readonly List<UnityAction> listeners = new List<UnityAction>();
+        private readonly List<UnityAction> listeners = new();
 
         public void AddListener(UnityAction call) => listeners.Add(call);
         public void RemoveAllListeners() => listeners.Clear();
@@ -31,7 +31,7 @@ namespace UnityEngine.UI {
     }
 
     public class Button : MonoBehaviour {
-        public UnityEvent onClick = new UnityEvent();
+        public UnityEvent onClick = new();
     }
 
     public class VerticalLayoutGroup : MonoBehaviour { }

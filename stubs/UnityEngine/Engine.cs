@@ -179,7 +179,7 @@ namespace UnityEngine.SceneManagement {
 
         // Stand-in call: the active objects, depth first, each with its path ("a/b" for a child).
         public IEnumerable<(GameObject gameObject, string path)> GetActiveObjects() {
-            return roots.ToList().SelectMany(root => Walk(root, null));
+            return roots.SelectMany(root => Walk(root, null));
         }
 
         private static IEnumerable<(GameObject, string)> Walk(GameObject gameObject, string parentPath) {
@@ -187,7 +187,7 @@ namespace UnityEngine.SceneManagement {
                 return Enumerable.Empty<(GameObject, string)>();
             }
             var path = parentPath == null ? gameObject.name : parentPath + "/" + gameObject.name;
-            return gameObject.transform.children.ToList().SelectMany(child => Walk(child.gameObject, path)).Prepend((gameObject, path));
+            return gameObject.transform.children.SelectMany(child => Walk(child.gameObject, path)).Prepend((gameObject, path));
         }
     }
 

@@ -14,8 +14,6 @@ public class AudioManager : MonoBehaviour {
     #region Public Methods
 
     public void SetBaseSoundtrackLayers(params string[] layers) {
-        StopSoundtrack();
-        soundtrackLayers.Clear();
         foreach (var layer in layers) {
             var source = gameObject.AddComponent<AudioSource>();
             source.clip = Resources.Load<AudioClip>("Music/" + layer);

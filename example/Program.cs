@@ -216,11 +216,11 @@ public static class Program {
 
     // Scene data that the stand-in leaves to the scene: a serialized list, found in the base classes too.
     private static void SetField(object target, string name, object value) {
-        var type = target.GetType();
-        while (type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic) == null) {
-            type = type.BaseType;
+        FieldInfo field = null;
+        for (var type = target.GetType(); field == null; type = type.BaseType) {
+            field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
         }
-        type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+        field.SetValue(target, value);
     }
 
     #endregion Scenes
